@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DestroyBoundary : MonoBehaviour
+{
+    void OnTriggerExit(Collider other)
+    {
+        Destroy(other.gameObject);
+    }
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Junk_script : MonoBehaviour
+{
+    public SpriteRenderer junkSprite;
+    public Sprite JunkDamaged1;
+    public Sprite JunkDamaged2;
+    public Sprite JunkDamaged3;
+
+    private int x = 0;
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag == "Shot")
+        {
+            if (x == 0)
+            {
+                junkSprite.sprite = JunkDamaged1;
+            }
+            x += 1;
+            if (x == 1)
+            {
+                junkSprite.sprite = JunkDamaged2;
+            }
+            x += 1;
+            if (x == 2)
+            {
+                junkSprite.sprite = JunkDamaged3;
+            }
+            x += 1;
+            if (x == 3)
+            {
+                x += 1;
+
+            }
+            Player_script.scoreValue += 1;
+
+            Destroy(this);
+        }
+    }
+}
