@@ -45,7 +45,7 @@ public class Centipede_script : MonoBehaviour
         }
         if (collider.gameObject.tag == "Shot")
         {
-            Instantiate(Junk, transform);
+            Instantiate(Junk, transform.position, transform.rotation);
             Player_script.numberDefeated += 1;
             Player_script.scoreValue += 10;
             this.gameObject.SetActive(false);

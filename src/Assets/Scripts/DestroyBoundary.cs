@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DestroyBoundary : MonoBehaviour
 {
-    void OnTriggerExit(Collider other)
+    void OnTriggerExit2D(Collider2D other)
     {
         Destroy(other.gameObject);
     }

@@ -25,6 +25,8 @@ public class Player_script : MonoBehaviour
     void Start()
     {
         playing = true;
+        numberDefeated = 0;
+        canShoot = true;
         score.text = scoreValue.ToString();
         SetLivesText();
     }
@@ -32,6 +34,7 @@ public class Player_script : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        score.text = scoreValue.ToString();
         if (numberDefeated >= 12)
         {
              SceneManager.LoadScene("Win screen");
@@ -48,11 +51,11 @@ public class Player_script : MonoBehaviour
                 canHorizontalMove = false;
             }
 
-            if ((Input.GetAxisRaw("Mouse Y") < -1f) && (transform.position.x <= leftLimit))
+            if ((Input.GetAxisRaw("Mouse Y") < -1f) && (transform.position.y <= upLimit))
             {
                 canVerticalMove = false;
             }
-            if ((Input.GetAxisRaw("Mouse Y") > 0f) && (transform.position.x >= rightLimit))
+            if ((Input.GetAxisRaw("Mouse Y") > 0f) && (transform.position.y >= downLimit))
             {
                 canVerticalMove = false;
             }
