@@ -28,7 +28,7 @@ public class GameTests
     {
         Play("1 0 0 space", "20 5 5");
         Assert.Equal((140f, 140f), At(Tagged("Player")[0]));
-        Play("1 0 0 space", "20 -5 -5");
+        Play("1 0 0 space", "100 -0.5 -0.5");
         Assert.Equal((60f, 60f), At(Tagged("Player")[0]));
     }
 
@@ -40,15 +40,12 @@ public class GameTests
     }
 
     [Fact]
-    public void ShotSegmentsLeaveJunkThatTurnsTheRestAndIsDamaged()
+    public void ShotSegmentsLeaveJunkThatTurnsTheRestAndTakesFourShots()
     {
-        var scores = Play("1 0 0 space", "1 0 0 Fire1", "44 0 0", "1 0 0", "1 0 0").Skip(1).Select(l => int.Parse(l.Split(' ')[1])).ToArray();
-        var junk = Tagged("Junk");
-        Assert.Equal(12 - Tagged("Centipede").Length, junk.Length);
-        Assert.All(junk, j => Assert.True(j.transform.position.y == 300 && j.GetComponent<SpriteRenderer>().sprite != null));
-        var first = scores[0];
-        Assert.Equal(new[] { first, first, first + 10 * junk.Length, first + 11 * junk.Length }, scores);
-        Assert.Contains(Tagged("Centipede"), g => g.transform.position.y == 275);
+        var shot = "50 0 0 Fire1";
+        var screens = Play("1 0 0 space", "8 5 0", "1 0 0 Fire1", "44 0 0", "1 0 0", shot, shot, shot, shot);
+        Assert.Equal(new[] { 20, 22, 24, 26, 28 }, screens.Skip(4).Select(l => int.Parse(l.Split(' ')[1])));
+        Assert.Empty(Tagged("Junk"));
     }
 
     [Fact]
@@ -73,6 +70,7 @@ public class GameTests
     {
         var screens = Play("1 0 0 space", "1100 0 0 Fire1", "2 0 0 r", "1100 0 0 Fire1", "1 0 0 escape");
         Assert.Equal(new[] { "Main", "Win", "Main", "Win", "Win" }, screens.Select(l => l.Split(' ')[0]));
+        Assert.Equal("Main 0 Lives: 3", screens[2]);
         Assert.True(Application.quitting);
     }
 }

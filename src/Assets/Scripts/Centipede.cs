@@ -49,6 +49,8 @@ public class Centipede_script : MonoBehaviour
             Player_script.numberDefeated += 1;
             Player_script.scoreValue += 10;
             this.gameObject.SetActive(false);
+            Destroy(collider.gameObject);
+            Player_script.canShoot = true;
         }
     }
 

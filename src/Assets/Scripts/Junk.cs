@@ -17,25 +17,24 @@ public class Junk_script : MonoBehaviour
             {
                 junkSprite.sprite = JunkDamaged1;
             }
-            x += 1;
             if (x == 1)
             {
                 junkSprite.sprite = JunkDamaged2;
             }
-            x += 1;
             if (x == 2)
             {
                 junkSprite.sprite = JunkDamaged3;
             }
             x += 1;
-            if (x == 3)
+            if (x == 4)
             {
-                x += 1;
+                Destroy(gameObject);
 
             }
             Player_script.scoreValue += 1;
 
-            Destroy(this);
+            Destroy(other.gameObject);
+            Player_script.canShoot = true;
         }
     }
 }

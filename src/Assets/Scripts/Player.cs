@@ -27,6 +27,7 @@ public class Player_script : MonoBehaviour
         playing = true;
         numberDefeated = 0;
         canShoot = true;
+        scoreValue = 0;
         score.text = scoreValue.ToString();
         SetLivesText();
     }
@@ -43,7 +44,7 @@ public class Player_script : MonoBehaviour
         {
             bool canHorizontalMove = true;
             bool canVerticalMove = true;
-            if ((Input.GetAxisRaw("Mouse X") < -1f) && (transform.position.x <= leftLimit)) {
+            if ((Input.GetAxisRaw("Mouse X") < 0f) && (transform.position.x <= leftLimit)) {
                 canHorizontalMove = false;
             }
             if ((Input.GetAxisRaw("Mouse X") > 0f) && (transform.position.x >= rightLimit))
@@ -51,7 +52,7 @@ public class Player_script : MonoBehaviour
                 canHorizontalMove = false;
             }
 
-            if ((Input.GetAxisRaw("Mouse Y") < -1f) && (transform.position.y <= upLimit))
+            if ((Input.GetAxisRaw("Mouse Y") < 0f) && (transform.position.y <= upLimit))
             {
                 canVerticalMove = false;
             }
