@@ -7,26 +7,26 @@ public class Junk_script : MonoBehaviour
     public Sprite JunkDamaged2;
     public Sprite JunkDamaged3;
 
-    private int x = 0;
+    private int hits = 0;
 
     void OnTriggerEnter2D(Collider2D other)
     {
         if (other.tag == "Shot")
         {
-            if (x == 0)
+            if (hits == 0)
             {
                 junkSprite.sprite = JunkDamaged1;
             }
-            if (x == 1)
+            if (hits == 1)
             {
                 junkSprite.sprite = JunkDamaged2;
             }
-            if (x == 2)
+            if (hits == 2)
             {
                 junkSprite.sprite = JunkDamaged3;
             }
-            x += 1;
-            if (x == 4)
+            hits += 1;
+            if (hits == 4)
             {
                 Destroy(gameObject);
 
