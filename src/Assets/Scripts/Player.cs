@@ -95,7 +95,7 @@ public class Player_script : MonoBehaviour
     {
         if (collider.gameObject.tag == "Centipede")
         {
-            lives += -1;
+            lives -= 1;
             SetLivesText();
         }
 
